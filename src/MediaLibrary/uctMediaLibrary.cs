@@ -138,6 +138,8 @@ namespace SYVILIA .MediaLibrary
 			InitializeComponent();
 			setupTrees();
 			setupFileTypesMap();
+			otvFolders.FileTypes=fileTypes;
+			setupImages();
 			}
 
 		/// <summary>
@@ -265,7 +267,7 @@ namespace SYVILIA .MediaLibrary
 			// 
 			// columnHeader1
 			// 
-			this.columnHeader1.Text = "Directory";
+			this.columnHeader1.Text = "Name";
 			this.columnHeader1.Width = 400;
 			// 
 			// columnHeader2
@@ -1081,9 +1083,9 @@ namespace SYVILIA .MediaLibrary
 							MessageBoxIcon.Stop);
 						return;
 						}
-						//Check the first two chars of folder path are like "?:",
-						//where "?" is a local drive
-					if (!localDrives.Contains(di.FullName.Substring(0,2)))
+						//Check the root of the folder path is a local drive,
+						//like "?:" where "?" is a local drive
+					if (!localDrives.Contains(di.Root.FullName.TrimEnd('\\')))
 						{
 						MessageBox.Show("The folder "+ di.FullName +"\ncan not be used by the Media Library\r\n\r\n" +
 							"Only local directories may be used",
@@ -1468,6 +1470,8 @@ namespace SYVILIA .MediaLibrary
 				for (int i=0;i<files.Length;i++)
 					{
 					int marker=files[i].IndexOf(":",0);
+					if (marker<0)
+						continue;	// no drive, no share path
 					files[i]=files[i].Substring(0,marker)+ "$" + files[i].Substring(marker+1);
 					files[i]=@"\\" + Dns.GetHostName() + @"\" + files[i];
 					}
@@ -1512,6 +1516,7 @@ namespace SYVILIA .MediaLibrary
 					);
 				}
 			setTeeTopLevelFolders();
+			foldersJustAdded=true;
 			} // end of load event
 		
 		private void getLocalDrives()
