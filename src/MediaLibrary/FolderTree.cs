@@ -33,10 +33,10 @@ namespace SYVILIA.MediaLibrary
 
 		public void ScanFolders(ArrayList folders)
 			{
-			Nodes[0].Nodes.Clear();
+			TreeNode root=Nodes[0];
+			root.Nodes.Clear();
 			string[] topFolders=(string[])folders.ToArray(typeof(string));
 			int id=++scanId;
-			TreeNode root=Nodes[0];
 			Thread scanner=new Thread(delegate() {scanTopFolders(topFolders,root,id);});
 			scanner.IsBackground=true;
 			scanner.Start();
