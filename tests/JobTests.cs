@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -33,8 +34,15 @@ namespace SYVILIA.MediaLibrary.Tests
         public void AnAddedFolderIsScannedAndLoggedSoTheNextLoadShowsIt()
         {
             string music = Library.Folder("Sub/a.mp3");
+            string declined = Library.Folder("b.mp3");
             using (var lib = Library.OpenWith())
             {
+                // Share Files... with a folder whose scan is then declined leaves it out
+                Library.Answer(shares => { ((ListBox)typeof(FrmShares).GetField("oLstShares", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(shares)).Items.Add(declined); Library.Click(shares, "OK"); },
+                    confirmation => Library.Click(confirmation, "No"));
+                lib.Get<Button>("oBtnShares").PerformClick();
+                Assert.Empty(uctMediaLibrary.TopFolders);
+
                 // what Add Folder does once its dialogs said yes
                 uctMediaLibrary.TopFolders.Add(music);
                 lib.Call("setTeeTopLevelFolders");
@@ -42,7 +50,10 @@ namespace SYVILIA.MediaLibrary.Tests
                 Assert.NotNull(lib.FolderNode(Path.Combine(music, "Sub")));
             }
             using (var lib = new Library())
+            {
                 Assert.Equal(music, lib.FolderNode(music).Text);
+                Assert.Null(lib.FolderNode(declined));
+            }
         }
 
         [Fact]
@@ -90,10 +101,14 @@ namespace SYVILIA.MediaLibrary.Tests
             Library.Mp3(Path.Combine(music, "Sub/two.mp3"), "Two", "The Band", "Second", genre: 17);
             Library.Mp3(Path.Combine(music, "Sub/three.mp3"), "Three", "", "", genre: 8);
             Library.Mp3(Path.Combine(music, "untagged.mp3"));
+            string locked = Library.Mp3(Path.Combine(music, "locked.mp3"), "Locked", genre: 0);
             using (var lib = Library.OpenWith(music))
             {
-                lib.Get<Button>("oBtnGenres").PerformClick();
+                // a file that another program holds is left out
+                using (File.Open(locked, FileMode.Open, FileAccess.Read, FileShare.None))
+                    lib.Get<Button>("oBtnGenres").PerformClick();
                 Assert.True(lib.Organiser.Visible);
+                Assert.Null(Library.Find(lib.Organiser.Nodes, n => n.Text == "Blues"));
 
                 TreeNode rock = lib.Organiser.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Rock");
                 Assert.Equal(new[] { "First", "Second" }, rock.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(t => t));

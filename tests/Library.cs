@@ -133,6 +133,30 @@ namespace SYVILIA.MediaLibrary.Tests
             PumpUntil(() => Get<Button>("oBtnFolders").Enabled);
         }
 
+        // answers the modal dialogs that open next, one step each, as a user would
+        public static void Answer(params Action<Form>[] steps)
+        {
+            var left = new Queue<Action<Form>>(steps);
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            Form answered = null;
+            timer.Tick += (sender, e) =>
+            {
+                Form top = Application.OpenForms[Application.OpenForms.Count - 1];
+                if (top == answered || !top.Modal || !top.Visible)
+                    return;
+                answered = top;
+                left.Dequeue()(top);
+                if (left.Count == 0)
+                    timer.Dispose();
+            };
+            timer.Start();
+        }
+
+        public static void Click(Form dialog, string text)
+        {
+            dialog.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == text).PerformClick();
+        }
+
         public static void PumpUntil(Func<bool> done)
         {
             DateTime end = DateTime.Now.AddSeconds(20);

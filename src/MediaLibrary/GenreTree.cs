@@ -38,7 +38,15 @@ namespace SYVILIA.MediaLibrary
 				{
 				if (!fi.Extension.ToLower().Equals(".mp3"))
 					continue;
-				MP3 mp3=new MP3(fi.FullName);
+				MP3 mp3;
+				try
+					{
+					mp3=new MP3(fi.FullName);
+					}
+				catch (Exception /*exc*/)
+					{
+					continue;	// a file that can't be read is left out
+					}
 				string genre=(mp3.id3Title==null)?UNKNOWN:MP3.getGenreName(mp3.id3Genre);	// no tag, no genre
 				ClassifiedTreeNode genreNode=getNode(root,genre);
 				ClassifiedTreeNode artistNode=getNode(genreNode,mp3.id3Artist);

@@ -1437,8 +1437,6 @@ namespace SYVILIA .MediaLibrary
 					long lngByteSize=0;
 					foreach (string strNewShare in NewShares)
 						{
-						// Scan the folders
-						TopLevelFolders.Add(strNewShare);
 						DirectoryInfo oDirXtra=new DirectoryInfo(strNewShare);
 						lngByteSize+=DirectorySize(oDirXtra);
 						}
@@ -1451,6 +1449,8 @@ namespace SYVILIA .MediaLibrary
 						MessageBoxIcon.Question);
 					if(Msgres==DialogResult.Yes)
 						{
+						// Scan the folders
+						TopLevelFolders.AddRange(NewShares);
 						setTeeTopLevelFolders();
 						foldersJustAdded=true;
 						}
