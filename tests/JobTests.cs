@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -38,7 +37,7 @@ namespace SYVILIA.MediaLibrary.Tests
             using (var lib = Library.OpenWith())
             {
                 // Share Files... with a folder whose scan is then declined leaves it out
-                Library.Answer(shares => { ((ListBox)typeof(FrmShares).GetField("oLstShares", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(shares)).Items.Add(declined); Library.Click(shares, "OK"); },
+                Library.Answer(shares => { ((ListBox)Library.Field(shares, "oLstShares")).Items.Add(declined); Library.Click(shares, "OK"); },
                     confirmation => Library.Click(confirmation, "No"));
                 lib.Get<Button>("oBtnShares").PerformClick();
                 Assert.Empty(uctMediaLibrary.TopFolders);

@@ -81,7 +81,12 @@ namespace SYVILIA.MediaLibrary.Tests
 
         public T Get<T>(string field)
         {
-            return (T)typeof(uctMediaLibrary).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Control);
+            return (T)Field(Control, field);
+        }
+
+        public static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
         public void Call(string method, params object[] args)

@@ -87,15 +87,10 @@ namespace SYVILIA.MediaLibrary.Tests
             using (FrmShares sh = new FrmShares())
             {
                 sh.Show();
-                ((ListBox)Field(sh, "oLstShares")).Items.AddRange(folders);
-                ((Button)Field(sh, button)).PerformClick();
+                ((ListBox)Library.Field(sh, "oLstShares")).Items.AddRange(folders);
+                ((Button)Library.Field(sh, button)).PerformClick();
             }
             return ((ArrayList)typeof(uctMediaLibrary).GetField("NewShares", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).ToArray();
-        }
-
-        static object Field(object o, string name)
-        {
-            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
     }
 }
