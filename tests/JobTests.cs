@@ -44,7 +44,7 @@ namespace SYVILIA.MediaLibrary.Tests
 
                 // what Add Folder does once its dialogs said yes
                 uctMediaLibrary.TopFolders.Add(music);
-                lib.Call("setTeeTopLevelFolders");
+                lib.Call("setTreeTopLevelFolders");
                 lib.WaitForScan();
                 Assert.NotNull(lib.FolderNode(Path.Combine(music, "Sub")));
             }

@@ -1106,7 +1106,7 @@ namespace SYVILIA .MediaLibrary
 					if(msgRes==DialogResult.Yes)
 						{
 						TopLevelFolders.Add(oFolderDialog1.SelectedPath.ToString());
-						setTeeTopLevelFolders();
+						setTreeTopLevelFolders();
 						foldersJustAdded=true;
 						}
 					}
@@ -1451,7 +1451,7 @@ namespace SYVILIA .MediaLibrary
 						{
 						// Scan the folders
 						TopLevelFolders.AddRange(NewShares);
-						setTeeTopLevelFolders();
+						setTreeTopLevelFolders();
 						foldersJustAdded=true;
 						}
 					}
@@ -1515,7 +1515,7 @@ namespace SYVILIA .MediaLibrary
 					MessageBoxIcon.Error  
 					);
 				}
-			setTeeTopLevelFolders();
+			setTreeTopLevelFolders();
 			foldersJustAdded=true;
 			} // end of load event
 		
@@ -1534,7 +1534,7 @@ namespace SYVILIA .MediaLibrary
 				}
 			}
 
-		private void setTeeTopLevelFolders()
+		private void setTreeTopLevelFolders()
 			{
 			otvFolders.ScanFolders(TopLevelFolders);
 			oBtnFolders.Enabled=false;
