@@ -1586,7 +1586,7 @@ namespace SYVILIA .MediaLibrary
 						
 					string [] col=new string[4];
 					col[0]=fi.Name;
-					col[1]=setupFileTypesMap(fi.Extension.ToString());
+					col[1]=getFileTypeName(fi.Extension.ToString());
 					col[2]=filesize.ToString("###,###,###")+" KB";
 					col[3]=fi.DirectoryName;
 
@@ -1614,7 +1614,7 @@ namespace SYVILIA .MediaLibrary
 			fileTypes.Add(".wm" ,"Windows Media File");
 			}
 
-		private string setupFileTypesMap(string key)
+		private string getFileTypeName(string key)
 			{
 			int sub=fileTypes.IndexOfKey(key.ToLower());
 			return (string)fileTypes.GetByIndex(sub);
