@@ -1105,7 +1105,7 @@ namespace SYVILIA .MediaLibrary
 						MessageBoxIcon.Question);
 					if(msgRes==DialogResult.Yes)
 						{
-						TopLevelFolders.Add(oFolderDialog1.SelectedPath.ToString());
+						TopLevelFolders.Add(oFolderDialog1.SelectedPath);
 						setTreeTopLevelFolders();
 						foldersJustAdded=true;
 						}
@@ -1246,7 +1246,7 @@ namespace SYVILIA .MediaLibrary
 		private void oMnuDetails_Click(object sender, System.EventArgs e)
 			{
 			oLvTracks.SmallImageList=oImgLV16;
-			setButton(7,(sender as MenuItem).Text.ToString());
+			setButton(7,(sender as MenuItem).Text);
 			oLvTracks.View=View.Details;
 			}
 
@@ -1254,7 +1254,7 @@ namespace SYVILIA .MediaLibrary
 			{
 			columnHeader1.Width=415;
 			oLvTracks.SmallImageList=oImgLV16;
-			setButton(8,(sender as MenuItem).Text.ToString());
+			setButton(8,(sender as MenuItem).Text);
 			oLvTracks.View=View.List;
 			oLvTracks.Invalidate();
 			oLvTracks.Refresh();
@@ -1263,14 +1263,14 @@ namespace SYVILIA .MediaLibrary
 		private void oMnuIcon_Click(object sender, System.EventArgs e)
 			{
 			oLvTracks.LargeImageList=oImgLV60;
-			setButton(9,(sender as MenuItem).Text.ToString());
+			setButton(9,(sender as MenuItem).Text);
 			oLvTracks.View=View.LargeIcon;
 			}
 
 		private void oMnuThumb_Click(object sender, System.EventArgs e)
 			{
 			oLvTracks.LargeImageList=oImgLV98;
-			setButton(10,(sender as MenuItem).Text.ToString());
+			setButton(10,(sender as MenuItem).Text);
 			oLvTracks.View=View.LargeIcon;
 			}
 		
@@ -1586,7 +1586,7 @@ namespace SYVILIA .MediaLibrary
 						
 					string [] col=new string[4];
 					col[0]=fi.Name;
-					col[1]=getFileTypeName(fi.Extension.ToString());
+					col[1]=getFileTypeName(fi.Extension);
 					col[2]=filesize.ToString("###,###,###")+" KB";
 					col[3]=fi.DirectoryName;
 
@@ -1645,10 +1645,10 @@ namespace SYVILIA .MediaLibrary
 				oLnkAlbumTXT.Text=(workingMP3.id3Album==null)?String.Empty:workingMP3.id3Album.Trim();
 				oLnkArtistTXT.Text=(workingMP3.id3Artist==null)?String.Empty:workingMP3.id3Artist.Trim();
 
-				int gen=(workingMP3.id3Genre==0)?0:workingMP3.id3Genre; // maps to unknown
+				int gen=workingMP3.id3Genre; // 0 maps to unknown
 				oLnkGenreTXT.Text=(gen==0)?String.Empty:otvFolders.getGenreName(gen);
 
-				oLblYearTXT.Text=(workingMP3.id3Year==null)?String.Empty:workingMP3.id3Year.ToString().Trim();
+				oLblYearTXT.Text=(workingMP3.id3Year==null)?String.Empty:workingMP3.id3Year.Trim();
 				oLblCommentTXT.Text=(workingMP3.id3Comment==null)?String.Empty:workingMP3.id3Comment.Trim();
 
 				oLnkAlbumTXT.Enabled=!(workingMP3.id3Album==null);
